@@ -41,7 +41,7 @@ namespace Cydanex.Cronus.Dashboard.Pages.ConnectionEdit
         private void TogglePasswordVisibility()
         {
             // Each click alternates the password field between masked and plain text.
-            PasswordVisibility = PasswordVisibility == false;
+            PasswordVisibility = !PasswordVisibility;
         }
     }
 }

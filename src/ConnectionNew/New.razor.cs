@@ -38,7 +38,7 @@ namespace Cydanex.Cronus.Dashboard.Pages.ConnectionNew
         private void TogglePasswordVisibility()
         {
             // Flips the flag, so each click alternates between a masked and a visible password.
-            PasswordVisibility = PasswordVisibility == false;
+            PasswordVisibility = !PasswordVisibility;
         }
     }
 }

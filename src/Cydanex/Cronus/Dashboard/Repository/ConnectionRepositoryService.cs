@@ -16,7 +16,7 @@ namespace Cydanex.Cronus.Dashboard.Repository
 
         public List<T> Get<T>()
         {
-            if (File.Exists(file) == false)
+            if (!File.Exists(file))
                 return new List<T>();
             return JsonSerializer.Deserialize<List<T>>(File.ReadAllText(file));
         }
