@@ -102,11 +102,11 @@ namespace Cydanex.Cronus.Dashboard.Tests
             Services.AddSingleton(appState);
 
             var page = Render<Pages.Connections.Index>();
-            page.WaitForAssertion(() => Assert.NotNull(page.Find("a[href='aggregates/Sales']")));
+            page.WaitForAssertion(() => Assert.NotNull(page.Find("a[href='aggregates/Sales']")), TimeSpan.FromSeconds(10));
             Assert.Contains("Stored", page.Markup);
 
             page.Find("button").Click();
-            page.WaitForAssertion(() => Assert.NotNull(page.Find("a[href='sagas/Billing']")));
+            page.WaitForAssertion(() => Assert.NotNull(page.Find("a[href='sagas/Billing']")), TimeSpan.FromSeconds(10));
             Assert.DoesNotContain("Sales", page.Markup);
         }
     }

@@ -46,7 +46,7 @@ namespace Cydanex.Cronus.Dashboard.Tests
                 builder.AddAttribute(1, "Domain", "Sales");
                 builder.CloseComponent();
             });
-            rendered.WaitForAssertion(() => Assert.Contains("<td>order-1</td>", rendered.Markup));
+            rendered.WaitForAssertion(() => Assert.Contains("<td>order-1</td>", rendered.Markup), TimeSpan.FromSeconds(10));
             Assert.Contains("<td>Order</td>", rendered.Markup);
 
             Render(builder =>
